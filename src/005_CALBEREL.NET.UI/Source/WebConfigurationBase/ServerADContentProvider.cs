@@ -1,6 +1,6 @@
 using CALBEREL.Atlas.AD;
 using CALBEREL.Atlas.Visualization.Config.Connector;
-using CALBEREL.GUI.Framework.Web.DetailView;
+using static CALBEREL.GUI.Framework.Web.DetailView;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
