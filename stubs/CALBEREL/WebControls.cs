@@ -326,7 +326,7 @@ namespace CALBEREL.GUI.Framework.Web
         private const int PageSize = 10;
 
         private FRWMultiSelectColumnBuilder columnBuilder = new FRWMultiSelectColumnBuilder(null);
-        private readonly DataGrid dataGrid = new DataGrid { AutoGenerateColumns = false, AllowPaging = true, PageSize = PageSize, EnableViewState = false };
+        private readonly DataGrid dataGrid = new DataGrid { AutoGenerateColumns = false, AllowPaging = true, PageSize = PageSize, EnableViewState = false, PagerStyle = { Visible = false } };
 
         public bool ShowSymbol { get; set; } = true;
 

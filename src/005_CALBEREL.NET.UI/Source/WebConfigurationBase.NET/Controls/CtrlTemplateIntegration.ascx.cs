@@ -33,7 +33,7 @@ namespace CALBEREL.GUI.Web.ConfigurationBase.Controls
             this.PIntegrationGroupware.Visible = ! (this.DisplayMode == DisplayModes.Telephony);
             
             string displayMode = Enum.GetName (typeof (DisplayModes), this.DisplayMode);
-            string integration = Convert.ToString (this.Value).Replace(", ", string.Empty);
+            string integration = Convert.ToString (this.Value).Replace(", ", string.Empty).Replace("And", string.Empty);
 
             if (integration.Equals (Enum.GetName (typeof (ATTemplateIntegrationTypes), ATTemplateIntegrationTypes.NoIntegration)))
             {

@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="CALBEREL.GUI.Web.Configuration.Global" %>
