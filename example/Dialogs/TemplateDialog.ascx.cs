@@ -1,11 +1,14 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using System.Web.UI.WebControls;
 using CALBEREL.Atlas.Server;
 using CALBEREL.Atlas.Template;
+using CALBEREL.Atlas.Visualization;
 using CALBEREL.GUI.Framework.Web;
 using CALBEREL.GUI.Web.ConfigurationBase.Controls;
+using FunctionTypes = CALBEREL.Atlas.Visualization.Config.Template.CFGTemplateBase.FunctionTypes;
 
 namespace CALBEREL.GUI.Web.Configuration
 {
@@ -81,6 +84,17 @@ namespace CALBEREL.GUI.Web.Configuration
             Param.Integration = (ATTemplateIntegrationTypes)CtrlTemplateIntegration.Value;
             Param.ExtendedSettings = CtrlExtendedSettings.ExtendedSettings;
             AtlasServer.Instance.SetActionParameter("ActionManager.Container", Param.ID, GetActionID(), Param.Clone());
+            if (Param.IsDefaultConfigGroup)
+            {
+                // The other config groups learn whether the default function is inactive.
+                foreach (ATVisualObject node in AtlasServer.Instance.Resources.Where(node => node.ID != Param.ID))
+                {
+                    if (AtlasServer.Instance.GetActionParameter("ActionManager.Container", node.ID, GetActionID()) is TemplateParam template && template.Function != FunctionTypes.DefaultFunctionInvisible)
+                    {
+                        template.Function = Param.FunctionMasked == FunctionTypes.ConfigGroupInactive ? template.Function | FunctionTypes.DefaultFunctionInactive : template.Function & ~FunctionTypes.DefaultFunctionInactive;
+                    }
+                }
+            }
             DetailView.ShowDialog(AppRelativeVirtualPath, Param.Clone());
         }
     }

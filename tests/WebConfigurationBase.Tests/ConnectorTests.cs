@@ -1,0 +1,68 @@
+using System.IO;
+using CALBEREL.Atlas.Server;
+using CALBEREL.GUI.Web.Configuration;
+using Xunit;
+
+namespace WebConfigurationBase.Tests
+{
+    public class ConnectorTests
+    {
+        private Browser browser = new Browser(Global.Seed);
+
+        private void List(string path, string button, bool refresh = false)
+        {
+            browser.Post(browser.Field("TextBoxPath"), path, browser.Field(button), button == "ButtonFileSystem" ? "Server file system" : "Directory service", "HiddenFieldToolbarButtonValue", refresh ? "Refresh" : null);
+        }
+
+        [Fact]
+        public void ServerFileSystemIsListedFromThePerSessionCacheUntilRefreshed()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            Directory.CreateDirectory(Path.Combine(folder, "Sounds"));
+            File.WriteAllText(Path.Combine(folder, "greeting.wav"), "RIFF");
+            browser.ClickNode("AD connector");
+            Assert.Contains("<p>Managed by the connector AD connector. | Will be deleted in the next connector run.</p>", browser.Html);
+
+            List(folder, "ButtonFileSystem");
+            Assert.Contains("<p class=\"read\">Readable</p>", browser.Html);
+            Assert.Contains("<li>" + folder + "/Sounds</li>", browser.Html);
+            Assert.Contains("<li>greeting.wav <a href=\"Wizards/Connector/WizardConnector_Upload.aspx?" + System.Web.HttpUtility.UrlEncode(Path.Combine(folder, "greeting.wav")) + "\">", browser.Html);
+
+            File.WriteAllText(Path.Combine(folder, "goodbye.wav"), "RIFF");
+            List(folder, "ButtonFileSystem");
+            Assert.DoesNotContain("goodbye.wav", browser.Html);
+            List(folder, "ButtonFileSystem", true);
+            Assert.Contains("<li>goodbye.wav ", browser.Html);
+
+            List(Path.Combine(folder, "missing"), "ButtonFileSystem");
+            Assert.Contains("class=\"error\"", browser.Html);
+        }
+
+        [Fact]
+        public void DirectoryServiceIsListedWithTheDialogsAccess()
+        {
+            browser.ClickNode("AD connector");
+
+            List("example.local", "ButtonDirectoryService");
+            Assert.Contains("<li>example.local/Groups</li><li>example.local/Users</li>", browser.Html);
+            List("example.local/Users", "ButtonDirectoryService");
+            Assert.Contains("<ul class=\"files\"><li>Jane Doe</li><li>John Roe</li></ul>", browser.Html);
+            Assert.Contains("<p class=\"read\">Readable</p>", browser.Html);
+        }
+
+        [Fact]
+        public void DirectoryServiceRefusesWrongCredentials()
+        {
+            browser = new Browser(() =>
+            {
+                Global.Seed();
+                AtlasServer.Instance.ADPassword = "changed";
+            });
+            browser.ClickNode("AD connector");
+
+            List("example.local", "ButtonDirectoryService");
+
+            Assert.Contains("<div class=\"error\">The directory service refused the credentials of reader.</div>", browser.Html);
+        }
+    }
+}
