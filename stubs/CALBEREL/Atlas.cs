@@ -159,10 +159,5 @@ namespace CALBEREL.Atlas.Resource
         public string Identifier { get; }
         public string Key { get; }
         public object[] Args { get; }
-
-        public override string ToString()
-        {
-            return Args == null ? ATResourceServices.GetString(Identifier, Key) : ATResourceServices.Format(Identifier, Key, Args);
-        }
     }
 }
