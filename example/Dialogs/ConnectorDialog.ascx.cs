@@ -53,6 +53,7 @@ namespace CALBEREL.GUI.Web.Configuration
             }
             catch (Exception exception)
             {
+                LiteralItems.Text = string.Empty;
                 ShowError(exception.Message);
             }
         }

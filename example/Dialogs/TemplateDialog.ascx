@@ -6,10 +6,16 @@
 <telerik:RadPanelBar ID="RadPanelBar" runat="server">
     <telerik:RadPanelItem ID="RadPanelItemFunction" runat="server" Text="Fax">
         <wcb:CtrlTemplateFunction ID="CtrlTemplateFunction" runat="server" />
+    </telerik:RadPanelItem>
+    <telerik:RadPanelItem ID="RadPanelItemIntegration" runat="server" Text="Integration">
         <wcb:CtrlTemplateIntegration ID="CtrlTemplateIntegration" runat="server" />
     </telerik:RadPanelItem>
     <telerik:RadPanelItem ID="RadPanelItemExtendedSettings" runat="server" Text="Extended settings">
-        <asp:TextBox ID="TextBoxFilter" runat="server" /> <asp:Button ID="ButtonFilter" runat="server" Text="Filter" />
+        <asp:UpdatePanel ID="UpdatePanelFilter" runat="server">
+            <ContentTemplate>
+                <asp:TextBox ID="TextBoxFilter" runat="server" /> <asp:Button ID="ButtonFilter" runat="server" Text="Filter" />
+            </ContentTemplate>
+        </asp:UpdatePanel>
         <wcb:CtrlExtendedSettings ID="CtrlExtendedSettings" runat="server" />
     </telerik:RadPanelItem>
 </telerik:RadPanelBar>

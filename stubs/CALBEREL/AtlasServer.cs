@@ -334,7 +334,7 @@ namespace CALBEREL.Atlas.Server
             path = (path ?? string.Empty).Trim('/');
             if (path.Length > 0 && !ADEntries.ContainsKey(path))
             {
-                return null;
+                throw new DirectoryNotFoundException("The directory holds no entry '" + path + "'.");
             }
             CFGADDirectoryEntry entry = new CFGADDirectoryEntry { Name = path.Length == 0 ? string.Empty : NameOf(path), Path = path, IsContainer = true };
             entry.Children.AddRange(ChildPaths(path, false).Where(child => ADEntries[child] ? includeParents : includeChildren).Select(child => new CFGADDirectoryEntry { Name = NameOf(child), Path = child, IsContainer = ADEntries[child] }));

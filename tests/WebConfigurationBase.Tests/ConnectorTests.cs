@@ -26,7 +26,11 @@ namespace WebConfigurationBase.Tests
             List(folder, "ButtonFileSystem");
             Assert.Contains("<p class=\"read\">Readable</p>", browser.Html);
             Assert.Contains("<li>" + folder + "/Sounds</li>", browser.Html);
-            Assert.Contains("<li>greeting.wav <a href=\"Wizards/Connector/WizardConnector_Upload.aspx?" + System.Web.HttpUtility.UrlEncode(Path.Combine(folder, "greeting.wav")) + "\">", browser.Html);
+            string link = "Wizards/Connector/WizardConnector_Upload.aspx?" + System.Web.HttpUtility.UrlEncode(Path.Combine(folder, "greeting.wav"));
+            Assert.Contains("<li>greeting.wav <a href=\"" + link + "\">", browser.Html);
+            browser.Get(link);
+            Assert.Equal("RIFF", browser.Html);
+            browser.Get("Default.aspx");
 
             File.WriteAllText(Path.Combine(folder, "goodbye.wav"), "RIFF");
             List(folder, "ButtonFileSystem");
@@ -36,6 +40,7 @@ namespace WebConfigurationBase.Tests
 
             List(Path.Combine(folder, "missing"), "ButtonFileSystem");
             Assert.Contains("class=\"error\"", browser.Html);
+            Assert.DoesNotContain("<li>greeting.wav ", browser.Html);
         }
 
         [Fact]
@@ -48,6 +53,10 @@ namespace WebConfigurationBase.Tests
             List("example.local/Users", "ButtonDirectoryService");
             Assert.Contains("<ul class=\"files\"><li>Jane Doe</li><li>John Roe</li></ul>", browser.Html);
             Assert.Contains("<p class=\"read\">Readable</p>", browser.Html);
+
+            List("example.local/Nope", "ButtonDirectoryService");
+            Assert.Contains("<div class=\"error\">The directory holds no entry &#39;example.local/Nope&#39;.</div>", browser.Html);
+            Assert.DoesNotContain("Jane Doe", browser.Html);
         }
 
         [Fact]

@@ -62,11 +62,13 @@ namespace WebConfigurationBase.Tests
 
         private class WorkerRequest : SimpleWorkerRequest
         {
+            private readonly string path;
             private readonly byte[] body;
             private readonly string cookie;
 
-            public WorkerRequest(string page, byte[] body, string cookie, TextWriter output) : base(page, string.Empty, output)
+            public WorkerRequest(string page, byte[] body, string cookie, TextWriter output) : base(page.Split('?')[0], page.Contains("?") ? page.Substring(page.IndexOf('?') + 1) : string.Empty, output)
             {
+                path = "/" + page.Split('?')[0];
                 this.body = body;
                 this.cookie = cookie;
             }
@@ -75,6 +77,12 @@ namespace WebConfigurationBase.Tests
             public int Status { get; private set; } = 200;
             public string Location { get; private set; }
             public string Cookie { get; private set; }
+
+            public override string GetUriPath() { return path; }
+
+            public override string GetFilePath() { return path; }
+
+            public override string GetPathInfo() { return string.Empty; }
 
             public override string GetHttpVerbName() { return body == null ? "GET" : "POST"; }
 

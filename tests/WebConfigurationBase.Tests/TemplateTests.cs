@@ -65,6 +65,7 @@ namespace WebConfigurationBase.Tests
 
             Assert.Contains(notice, browser.Html);
             Assert.Empty(Functions);
+            Assert.DoesNotContain("RadioButtonIntegration", browser.Html);
             Assert.DoesNotContain("_RadPanelItemExtendedSettings\"", browser.Html);
             Assert.DoesNotContain("PushButtonBarButtonApply", browser.Html);
             Assert.Contains("PushButtonBarButtonCancel", browser.Html);
