@@ -278,16 +278,19 @@ namespace CALBEREL.Atlas.Server
 
         private static string NameOf(string path) { return path.Substring(path.LastIndexOf('/') + 1); }
 
+        /// <summary>Whether the directory server that a binding names holds an entry: those of its domain; any entry for no binding.</summary>
+        private static bool Holds(string binding, string path) { return string.IsNullOrEmpty(binding) || (path + "/").StartsWith(binding.TrimEnd('/') + "/", StringComparison.OrdinalIgnoreCase); }
+
         public string CheckAccessAD(string path, ATADAccessTypes accessType, string binding, string username, string password)
         {
             CheckCredentials(username, password);
-            return ADEntries.ContainsKey(path) ? null : "The entry " + path + " does not exist.";
+            return ADEntries.ContainsKey(path) && Holds(binding, path) ? null : "The entry " + path + " does not exist.";
         }
 
         public bool CheckReadPermissionsAD(string folderPath, ATADAccessTypes accessType, string binding, string username, string password)
         {
             CheckCredentials(username, password);
-            return string.IsNullOrEmpty(folderPath) || ADEntries.ContainsKey(folderPath);
+            return string.IsNullOrEmpty(folderPath) || ADEntries.ContainsKey(folderPath) && Holds(binding, folderPath);
         }
 
         public string[] CheckSearchQueryAD(string serverBase, string serverFilter, bool recursive, string username, string password)
@@ -332,12 +335,12 @@ namespace CALBEREL.Atlas.Server
         {
             CheckCredentials(username, password);
             path = (path ?? string.Empty).Trim('/');
-            if (path.Length > 0 && !ADEntries.ContainsKey(path))
+            if (path.Length > 0 && !(ADEntries.ContainsKey(path) && Holds(binding, path)))
             {
                 throw new DirectoryNotFoundException("The directory holds no entry '" + path + "'.");
             }
             CFGADDirectoryEntry entry = new CFGADDirectoryEntry { Name = path.Length == 0 ? string.Empty : NameOf(path), Path = path, IsContainer = true };
-            entry.Children.AddRange(ChildPaths(path, false).Where(child => ADEntries[child] ? includeParents : includeChildren).Select(child => new CFGADDirectoryEntry { Name = NameOf(child), Path = child, IsContainer = ADEntries[child] }));
+            entry.Children.AddRange(ChildPaths(path, false).Where(child => Holds(binding, child) && (ADEntries[child] ? includeParents : includeChildren)).Select(child => new CFGADDirectoryEntry { Name = NameOf(child), Path = child, IsContainer = ADEntries[child] }));
             return entry;
         }
 

@@ -1,5 +1,9 @@
 using System.IO;
+using CALBEREL.Atlas.AD;
+using CALBEREL.Atlas.DirectoryConnector;
 using CALBEREL.Atlas.Server;
+using CALBEREL.Atlas.Visualization;
+using CALBEREL.Atlas.Visualization.Config.Connector;
 using CALBEREL.GUI.Web.Configuration;
 using Xunit;
 
@@ -57,6 +61,31 @@ namespace WebConfigurationBase.Tests
             List("example.local/Nope", "ButtonDirectoryService");
             Assert.Contains("<div class=\"error\">The directory holds no entry &#39;example.local/Nope&#39;.</div>", browser.Html);
             Assert.DoesNotContain("Jane Doe", browser.Html);
+        }
+
+        [Fact]
+        public void DirectoryServiceIsNotListedFromAnotherConnectorsCache()
+        {
+            browser = new Browser(() =>
+            {
+                Global.Seed();
+                AtlasServer.Instance.Resources.Add(new ATVisualObject { ID = "66666666-6666-6666-6666-666666666666", ObjectType = "Connector.ObjectType", Name = "Other connector" });
+                AtlasServer.Instance.SetActionParameter("ActionManager.Connector", "66666666-6666-6666-6666-666666666666", "Connector.Properties", new CFGConnectorParam
+                {
+                    Name = "Other connector",
+                    ADAccess = new CFGADAccess { AccessType = ATADAccessTypes.LDAPSignAndSeal, Binding = "other.local", Username = "reader", Password = "secret" },
+                    DCObjectInfo = new DCObjectInfo { ConnectorName = "Other connector" }
+                });
+                AtlasServer.Instance.ADEntries.Add("other.local", true);
+            });
+            browser.ClickNode("AD connector");
+            List(string.Empty, "ButtonDirectoryService");
+            Assert.Contains("<ul class=\"directories\"><li>example.local</li></ul>", browser.Html);
+
+            browser.ClickNode("Other connector");
+            List(string.Empty, "ButtonDirectoryService");
+
+            Assert.Contains("<ul class=\"directories\"><li>other.local</li></ul>", browser.Html);
         }
 
         [Fact]

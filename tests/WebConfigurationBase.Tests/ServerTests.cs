@@ -64,12 +64,12 @@ namespace WebConfigurationBase.Tests
         }
 
         [Fact]
-        public void ResourceExplorerThrowsFailuresAgainButAuthenticationFailures()
+        public void ResourceExplorerOfASessionThrowsFailuresAgain()
         {
             Assert.ThrowsAny<IOException>(() => explorer.GetServerFile(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())));
 
             server.Logout();
-            Assert.Null(explorer.Administrator());
+            Assert.Throws<ATClientConnectorAuthenticationFailedException>(() => explorer.Administrator());
         }
 
         [Fact]

@@ -569,6 +569,10 @@ namespace CALBEREL.GUI.Web.ConfigurationBase
                 {
                     Response.Redirect(this.page.Response, "Login.aspx");
                 }
+                else
+                {
+                    throw exception;
+                }
             }
             else
             {

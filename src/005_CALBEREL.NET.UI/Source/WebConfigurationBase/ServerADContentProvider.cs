@@ -63,19 +63,21 @@ namespace CALBEREL.GUI.Web.ConfigurationBase
         }
 
         /// <summary>
-        /// Gets the paths resolved by this content provider from a per session cache.
+        /// Gets the paths resolved by this content provider from a per session cache, one for each access of the dialog's connector.
         /// </summary>
         private Dictionary<string, DirectoryItem> ResolvedPaths
         {
             get
             {
+                CFGConnectorParam configConnector = CurrentDialogActionAdapter.GetParam() as CFGConnectorParam;
+                string sessionKey = "ServerADContentProvider_ResolvedPaths" + (configConnector == null ? string.Empty : string.Join("|", configConnector.ADAccess.AccessType, configConnector.ADAccess.Binding, configConnector.ADAccess.Username, configConnector.ADAccess.Password));
                 lock (Context.Session.SyncRoot)
                 {
-                    Dictionary<string, DirectoryItem> resolvedPaths = Context.Session["ServerADContentProvider_ResolvedPaths"] as Dictionary<string, DirectoryItem>;
+                    Dictionary<string, DirectoryItem> resolvedPaths = Context.Session[sessionKey] as Dictionary<string, DirectoryItem>;
                     if (resolvedPaths == null)
                     {
                         resolvedPaths = new Dictionary<string, DirectoryItem>();
-                        Context.Session.Add("ServerADContentProvider_ResolvedPaths", resolvedPaths);
+                        Context.Session.Add(sessionKey, resolvedPaths);
                     }
                     return resolvedPaths;
                 }
