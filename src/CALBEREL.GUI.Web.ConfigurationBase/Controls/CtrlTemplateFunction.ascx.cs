@@ -18,7 +18,7 @@ namespace CALBEREL.GUI.Web.ConfigurationBase.Controls
 {
     public partial class CtrlTemplateFunction : FRWScriptManagerControl
     {
-        #region 
+        #region Properties
 
         [System.ComponentModel.Category("Appearance")]
         [System.ComponentModel.DefaultValue("")]

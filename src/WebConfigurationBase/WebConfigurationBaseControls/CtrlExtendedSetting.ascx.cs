@@ -46,7 +46,7 @@ namespace CALBEREL.GUI.Web.ConfigurationBase.Controls
 
             if (string.IsNullOrEmpty(name))
             {
-                ShowError((ResX.Ids_CtrlExtendedSetting_NameMissing));
+                ShowError(ResX.Ids_CtrlExtendedSetting_NameMissing);
                 return;
             }
 
@@ -54,11 +54,11 @@ namespace CALBEREL.GUI.Web.ConfigurationBase.Controls
             DataRow[] rows = dataSet.Tables["ExtendedSettings"].Select(dataSet.Tables["ExtendedSettings"].Columns[4].ColumnName + " = '" + name.Replace("'", "''") + "'" +
                                                                 		((Session["ExtendedSettings_ParentID"] is ATGuid || ATGuid.IsValidGuid((string)Session["ExtendedSettings_ParentID"])) ? " AND " + "ParentID = '" + Session["ExtendedSettings_ParentID"] + "'" : string.Empty));
 
-            if (string.IsNullOrWhiteSpace(((string)Session["ExtendedSettings_SelectedSetting"])))
+            if (string.IsNullOrWhiteSpace((string)Session["ExtendedSettings_SelectedSetting"]))
             {
                 if (rows.Length > 0)
                 {
-                    ShowError((ResX.Ids_CtrlExtendedSetting_ExtendedSettingAlreadyAssigned(name)));
+                    ShowError(ResX.Ids_CtrlExtendedSetting_ExtendedSettingAlreadyAssigned(name));
                     return;
                 }
                 // Neuanlagemodus

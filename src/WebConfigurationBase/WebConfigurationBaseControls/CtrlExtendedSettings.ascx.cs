@@ -280,7 +280,7 @@ namespace CALBEREL.GUI.Web.ConfigurationBase.Controls
         protected void Page_PreRender(object sender, EventArgs e)
         {
             DataTable dataTable = null;
-            if ((this.CtrlDataGridMultiselect.DataSet) != null && (dataTable = this.CtrlDataGridMultiselect.DataSet.Tables["ExtendedSettings"]) != null && dataTable.Rows != null && dataTable.Rows.Undeleted().Count() > 0)
+            if (this.CtrlDataGridMultiselect.DataSet != null && (dataTable = this.CtrlDataGridMultiselect.DataSet.Tables["ExtendedSettings"]) != null && dataTable.Rows != null && dataTable.Rows.Undeleted().Count() > 0)
             {
                 this.LinkButtonModify.Enabled = true;
                 this.LinkButtonRemove.Enabled = true;
